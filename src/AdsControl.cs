@@ -1,0 +1,70 @@
+using UnityEngine;
+using System.Collections;
+public class AdsControl : MonoBehaviour {
+
+	public int BonusReward = 100;
+	void Start () {
+	}
+
+	public void ShowBanner()
+	{
+		AdsManager.instance.RequestBanner ();
+	}
+
+	public void HideBanner()
+	{
+		AdsManager.instance.HideBanner ();
+	}
+
+	public void ShowInterstitial()
+	{
+		AdsManager.instance.ShowInterstitial ();
+	}
+
+	public void ShowRewads()
+	{
+		// ShowReward returns false when no video is loaded, so waiting only starts for a video
+		// that is actually on screen.
+		bool reward = AdsManager.instance.ShowReward ();
+		if (reward) {
+			StartCoroutine ("ProcessReward");
+		}
+	}
+
+	IEnumerator ProcessReward()
+	{
+		// Checks once per frame until the close handler clears rewardInShow. rewardGet is only
+		// final after that.
+		while(AdsManager.instance.rewardInShow)
+		{
+			yield return null;
+		}
+		if (AdsManager.instance.rewardGet) {
+		}
+	}
+
+	public void ShowContinueRewads()
+    {
+        bool reward = AdsManager.instance.ShowReward();
+        if (reward)
+        {
+            StartCoroutine("ProcessContinueReward");
+        }
+    }
+
+    IEnumerator ProcessContinueReward()
+    {
+        while (AdsManager.instance.rewardInShow)
+        {
+            yield return null;
+        }
+        if (AdsManager.instance.rewardGet)
+        {
+        }
+    }
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

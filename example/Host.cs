@@ -35,7 +35,7 @@ public class Host
 		}
 		MonoBehaviour.RunFrame();
 		var ads = AdsManager.instance;
-		return $"rewardInShow={ads.rewardInShow} rewardGet={ads.rewardGet} isInterstitialReady={ads.isInterstitialReady} isRewardReady={ads.isRewardReady}";
+		return $"rewardInShow={ads.rewardInShow} rewardGet={ads.rewardGet} isInterstitialReady={ads.isInterstitialReady} isRewardReady={ads.isRewardReady} coins={PlayerPrefs.GetInt("Coin")}";
 	}
 
 	static void Main(string[] args)

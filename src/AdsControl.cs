@@ -40,6 +40,7 @@ public class AdsControl : MonoBehaviour {
 			yield return null;
 		}
 		if (AdsManager.instance.rewardGet) {
+			PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") + BonusReward);
 		}
 	}
 

@@ -59,4 +59,14 @@ namespace UnityEngine
 			}
 		}
 	}
+
+	// Held in memory only.
+	public static class PlayerPrefs
+	{
+		static readonly Dictionary<string, int> ints = new();
+
+		public static int GetInt(string key) => ints.GetValueOrDefault(key);
+
+		public static void SetInt(string key, int value) { ints[key] = value; }
+	}
 }

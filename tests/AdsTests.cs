@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 // AdsManager.instance and RewardBasedVideoAd.Instance are static: the tests share one class and run one after another.
@@ -18,17 +19,18 @@ public class AdsTests
 	void Start(string interstitialID, string rewardID)
 	{
 		AdsManager.instance = null;
+		PlayerPrefs.SetInt("Coin", 0);
 		host = new Host("app", "ban", interstitialID, rewardID);
 	}
 
-	// The state line's values: rewardInShow rewardGet isInterstitialReady isRewardReady
+	// The state line's values: rewardInShow rewardGet isInterstitialReady isRewardReady coins
 	string Do(string command) => Regex.Replace(host.Do(command), @"\w+=", "");
 
 	[Fact]
 	public void OnlyTheFirstManagerSetsUp()
 	{
 		var first = AdsManager.instance;
-		Assert.Equal("False False True True", Do("load"));
+		Assert.Equal("False False True True 0", Do("load"));
 		Assert.Same(first, AdsManager.instance);
 		Assert.Equal("initialized app\n", output.ToString());
 	}
@@ -48,8 +50,8 @@ public class AdsTests
 	{
 		for (int i = 0; i < 2; i++)
 		{
-			Assert.Equal("False False False True", Do("interstitial"));
-			Assert.Equal("False False True True", Do("close"));
+			Assert.Equal("False False False True 0", Do("interstitial"));
+			Assert.Equal("False False True True 0", Do("close"));
 		}
 		Assert.EndsWith("InterstitialAd int shown\nInterstitialAd int shown\n", output.ToString());
 	}
@@ -57,18 +59,20 @@ public class AdsTests
 	[Fact]
 	public void RewardIsFinalOnlyOnceClosedAndCountsOnlyForItsVideo()
 	{
-		Assert.Equal("True False True False", Do("reward"));
-		Assert.Equal("False True True True", Do("watch"));
 		Do("reward");
-		Assert.Equal("True False True False", Do("reward"));
-		Assert.Equal("False False True True", Do("close"));
+		Assert.Equal("False False True True 0", Do("close"));
+		Assert.Equal("True False True False 0", Do("reward"));
+		Assert.Equal("False True True True 100", Do("watch"));
+		Assert.Equal("True False True False 100", Do("reward"));
+		Assert.Equal("True False True False 100", Do("reward"));
+		Assert.Equal("False True True True 200", Do("watch"));
 	}
 
 	[Fact]
 	public void ContinueVideoWaitsForItsClose()
 	{
-		Assert.Equal("True False True False", Do("continue"));
-		Assert.Equal("False True True True", Do("watch"));
+		Assert.Equal("True False True False 0", Do("continue"));
+		Assert.Equal("False True True True 0", Do("watch"));
 	}
 
 	[Fact]
@@ -76,7 +80,7 @@ public class AdsTests
 	{
 		Start("", "");
 		Do("interstitial");
-		Assert.Equal("False False False False", Do("reward"));
+		Assert.Equal("False False False False 0", Do("reward"));
 		Assert.DoesNotContain("shown", output.ToString());
 	}
 }

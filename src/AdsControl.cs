@@ -25,8 +25,7 @@ public class AdsControl : MonoBehaviour {
 	{
 		// ShowReward returns false when no video is loaded, so waiting only starts for a video
 		// that is actually on screen.
-		bool reward = AdsManager.instance.ShowReward ();
-		if (reward) {
+		if (AdsManager.instance.ShowReward ()) {
 			StartCoroutine ("ProcessReward");
 		}
 	}
@@ -46,8 +45,7 @@ public class AdsControl : MonoBehaviour {
 
 	public void ShowContinueRewads()
     {
-        bool reward = AdsManager.instance.ShowReward();
-        if (reward)
+        if (AdsManager.instance.ShowReward())
         {
             StartCoroutine("ProcessContinueReward");
         }
